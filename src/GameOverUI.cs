@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GameOverUI : BaseUI {
+	void Start()
+	{
+		if(AdsManager.Instance)
+		{
+			// Time scale is restored only when the ad manager exists.
+			Time.timeScale=1;
+			AdsManager.Instance.SetEvent("GameOver");
+			AdsManager.Instance.OnGameFail();
+		}
+	}
+}

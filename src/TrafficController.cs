@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Sits on a child trigger and pauses the parent's HOTween path while the player or another traffic
+/// vehicle is inside it.
+/// </summary>
+public class TrafficController : MonoBehaviour {
+
+    public hoMove ho_move;
+    SoundController soundController;
+	void Start () {
+soundController=	FindObjectOfType<SoundController>();
+        ho_move = gameObject.transform.parent.GetComponent<hoMove>();
+    }
+	void  OnTriggerEnter(Collider coll )
+    {
+        if(coll.gameObject.tag.Equals("Player")|| coll.gameObject.tag.Equals("TrafficVehicle"))
+        {
+            print(" Traffic enter Collider with  Player");
+            if (soundController != null)
+            {
+                soundController.TrafficSound();
+            }
+            ho_move.Pause();
+        }
+        print(" Traffic enter Collider with ....");
+    }
+    void OnTriggerExit(Collider coll)
+    {
+        if (coll.gameObject.tag.Equals("Player")|| coll.gameObject.tag.Equals("TrafficVehicle"))
+        {
+            print(" Traffic exit collision with Player");
+            // Resume is delayed by 2 seconds, and a new enter does not cancel a pending Delay, so
+            // traffic can resume while something is still inside the trigger.
+            Invoke("Delay",2f);
+        }
+    }
+    void Delay()
+    {
+        ho_move.Resume();
+    }
+
+
+}
