@@ -13,7 +13,7 @@ public class CrashPopUP : MonoBehaviour
 
    public void WatchVideoToContinue()
     {
-        
+        RestartGame();
     }
 
     public void MsgChange(string val)

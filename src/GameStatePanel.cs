@@ -73,7 +73,7 @@ public class GameStatePanel : MonoBehaviour {
 	
 	public void openStore()
 	{
-		
+		FindObjectOfType<UIManager>().storeUI.SetActive(true);
 	}
 	
 

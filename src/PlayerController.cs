@@ -200,8 +200,8 @@ public class PlayerController : MonoBehaviour {
             {
                 soundController.StarsSoundPlay();
             }
-            // The star total is kept in the static UIController.LevelStar, so it lasts across
-            // scenes until something resets it.
+            // The star total is kept in the static UIController.LevelStar; UIManager.Start resets it
+            // for each level.
             UIController.LevelStar++;
             UIManager.isStarCollect = true;
         }

@@ -30,10 +30,11 @@ public class SplashUI : MonoBehaviour {
     {
         string level = null;
         // Without a "FirstTime" key the player goes straight to mission 1, level 1 of GamePlay and
-        // the main menu is skipped.
+        // the main menu is skipped; the key is set then, so later launches open the main menu.
         if (!PlayerPrefs.HasKey("FirstTime"))
         {
             level = "GamePlay";
+            PlayerPrefs.SetInt("FirstTime", 1);
             UIController.SelectedMissionMode = 1;
             UIController.SelectedLevel = 1;
         }

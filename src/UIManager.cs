@@ -89,6 +89,7 @@ public class UIManager : MonoBehaviour {
 
         isStarCollect = false;
         RingCrossingCounter = 0;
+        UIController.LevelStar = 1;
 
         ControlsSettingsPopUp();
 
@@ -104,6 +105,7 @@ public class UIManager : MonoBehaviour {
         {
             GameObject controlSettings = Instantiate(this.controlSettings) as GameObject;
             controlSettings.transform.SetParent(this.transform, false);
+            controlSettings.SetActive(true);
         PlayerPrefs.SetInt("ControlsPopUpOnceShow", 1);
         }
     }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class VehicleSelection : MonoBehaviour {
 
@@ -47,6 +48,13 @@ public class VehicleSelection : MonoBehaviour {
         UIController.Can = vehicle;
 
     }
+    void HideBanner()
+    {
+        if (AdsManager.Instance != null)
+        {
+            AdsManager.Instance.HideBanner();
+        }
+    }
     void Awake()
 	{
 		ShowVehicle ();
@@ -65,10 +73,7 @@ public class VehicleSelection : MonoBehaviour {
     void SetServerValues()
     {
         
-            for (int i = 0; i < PriceVales.Length; i++)
-            {
-                vehicleBuy_txt.text =  PriceVales[i]+".99$";
-            }
+                vehicleBuy_txt.text =  PriceVales[Counter]+".99$";
         
     }
 
@@ -304,7 +309,7 @@ public class VehicleSelection : MonoBehaviour {
         //--- show the loading panel
         loadingPanel.SetActive(true);
 		vehicleSelection_UI.SetActive (false);
-
+		SceneManager.LoadScene("GamePlay");
 	}
 
 	public void BackBtnPopUp()

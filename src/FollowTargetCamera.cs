@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class FollowTargetCamera_ : MonoBehaviour {
+public class FollowTargetCamera : MonoBehaviour {
 	public Transform Target;
 	HelicopterController helicontrol;
 
