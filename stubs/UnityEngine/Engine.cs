@@ -99,7 +99,9 @@ namespace UnityEngine
 				else Kill(d.Key);
 			}
 			DropContacts();
-			if (pendingScene != null) Load(pendingScene);
+			if (pendingScene == null) return;
+			Load(pendingScene);
+			StartPass();
 		}
 
 		public static void Run(float seconds)
