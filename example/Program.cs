@@ -43,7 +43,7 @@ public static class Program
 		switch (verb)
 		{
 			case "tap":
-				return Press(args[0], obj =>
+				return Press(args[0], typeof(Button), obj =>
 				{
 					Button button = obj.GetComponent<Button>();
 					if (button == null || !button.enabled) return args[0] + " is not a button";
@@ -53,7 +53,7 @@ public static class Program
 				});
 			case "hold":
 			case "lift":
-				return Press(args[0], obj =>
+				return Press(args[0], typeof(EventTrigger), obj =>
 				{
 					EventTrigger trigger = obj.GetComponent<EventTrigger>();
 					if (trigger == null) return args[0] + " is not a hold control";
@@ -102,9 +102,9 @@ public static class Program
 		return "unknown command: " + verb + " (tap, hold, lift, wait, enter, exit, hit, tilt, drag, release, show, prefs, quit)";
 	}
 
-	static string Press(string name, Func<GameObject, string> press)
+	static string Press(string name, Type control, Func<GameObject, string> press)
 	{
-		GameObject obj = Engine.Find(name);
+		GameObject obj = Engine.Find(name, g => g.GetComponent(control) != null);
 		if (obj == null) return "no object named " + name;
 		if (!obj.activeInHierarchy) return name + " is hidden";
 		return press(obj);

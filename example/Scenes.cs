@@ -413,7 +413,9 @@ public static class Scenes
 		Touchable("Circle", levelObj);
 		Touchable("GreenPointer1", levelObj, "GreenPointer");
 		Touchable("GreenPointer2", levelObj, "GreenPointer");
-		Touchable("Star", Obj("StarHolder", levelObj), "Star");
+		GameObject starHolder = Obj("StarHolder", levelObj);
+		starHolder.transform.position = new Vector3(10, 15, 40);
+		Touchable("Star", starHolder, "Star");
 		Touchable("Hurdle", levelObj, "Hurdles");
 		Touchable("PaintGate", levelObj, "PaintGate");
 		Touchable("WashGate", levelObj, "WashGate");

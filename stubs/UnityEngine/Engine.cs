@@ -109,10 +109,11 @@ namespace UnityEngine
 			for (int i = 0, n = (int)Math.Round(seconds / FrameTime); i < n; i++) Frame();
 		}
 
-		/// <summary>Any object of the loaded scenes by name: an active one first, else an inactive one.</summary>
-		public static GameObject Find(string name)
+		/// <summary>Any object of the loaded scenes by name: an active one first (of those, one that is `better`), else an inactive one.</summary>
+		public static GameObject Find(string name, Func<GameObject, bool> better = null)
 		{
-			return Live().Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+			return Live().Where(g => g.name == name)
+				.OrderBy(g => (g.activeInHierarchy ? 0 : 2) + (better == null || better(g) ? 0 : 1)).FirstOrDefault();
 		}
 
 		/// <summary>Makes an object an asset: in no scene, sent no messages, found by no search; its copies are live.</summary>
@@ -166,7 +167,6 @@ namespace UnityEngine
 			AudioListener.volume = 1;
 			AudioListener.pause = false;
 			Input.Reset();
-			PlayerPrefs.DeleteAll();
 			PlayerPrefs.UseFile(null);
 		}
 

@@ -100,11 +100,6 @@ namespace UnityEngine
 		{
 			return Engine.Live().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 		}
-		public void SendMessage(string methodName, object value = null)
-		{
-			foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList())
-				Engine.Call(m, methodName, value);
-		}
 	}
 
 	public class Component : Object

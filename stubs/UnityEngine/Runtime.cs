@@ -70,11 +70,6 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static void DeleteAll()
-		{
-			values.Clear();
-			Save();
-		}
 		public static IEnumerable<string> Lines()
 		{
 			return values.OrderBy(p => p.Key, StringComparer.Ordinal).Select(p => p.Key + "\t" + (p.Value is int ? "int" : "string") + "\t" + p.Value);
