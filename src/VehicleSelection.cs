@@ -73,7 +73,7 @@ public class VehicleSelection : MonoBehaviour {
     void SetServerValues()
     {
         
-                vehicleBuy_txt.text =  PriceVales[Counter]+".99$";
+            vehicleBuy_txt.text =  PriceVales[Counter]+".99$";
         
     }
 

@@ -125,13 +125,12 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name;
-		public int buildIndex;
 	}
 
 	public static class SceneManager
 	{
 		public static void LoadScene(string name) { Engine.RequestLoad(name); }
 		public static void LoadScene(int index) { Engine.RequestLoad(Engine.SceneName(index)); }
-		public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene, buildIndex = Application.loadedLevel }; }
+		public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene }; }
 	}
 }
