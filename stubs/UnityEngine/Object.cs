@@ -26,9 +26,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static Object Instantiate(Object original)
 		{
-			if (original is GameObject go) return Engine.Clone(go);
-			if (original is Component c) return Engine.Clone(c.gameObject).GetComponent(c.GetType());
-			return original;
+			return original is GameObject go ? Engine.Clone(go) : original;
 		}
 		public static void Destroy(Object obj, float t = 0) { Engine.Destroy(obj, t); }
 		public static void DontDestroyOnLoad(Object obj)

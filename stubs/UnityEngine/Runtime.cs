@@ -20,7 +20,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
@@ -34,9 +33,8 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static void SetTouch(Vector2 delta)
 		{
-			Vector2 position = touches.Count > 0 ? touches[0].position + delta : delta;
 			touches.Clear();
-			touches.Add(new Touch { position = position, deltaPosition = delta, phase = TouchPhase.Moved });
+			touches.Add(new Touch { deltaPosition = delta, phase = TouchPhase.Moved });
 		}
 		public static void ClearTouches() { touches.Clear(); }
 		internal static void Reset()
