@@ -188,8 +188,12 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Running()
 		{
-			return Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>())
-				.Where(m => m.live && m.started).ToList();
+			return ActiveScripts().Where(m => m.live && m.started).ToList();
+		}
+
+		static List<MonoBehaviour> ActiveScripts()
+		{
+			return Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		static void StartPass()
@@ -197,7 +201,7 @@ namespace UnityEngine
 			for (bool any = true; any;)
 			{
 				any = false;
-				foreach (MonoBehaviour m in Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+				foreach (MonoBehaviour m in ActiveScripts())
 				{
 					if (!m.live || m.started || m.destroyed || !m.gameObject.activeInHierarchy) continue;
 					m.started = any = true;
