@@ -194,7 +194,7 @@ public static class Scenes
 			Btn("Color" + i, vehicles, () => selection.ColorClicked(color));
 		}
 		Stickers stickers = selection.vehicleList[0].AddComponent<Stickers>();
-		stickers.stickersList = new[] { selection.vehicleBodyList[0].GetComponent<MeshRenderer>() };
+		stickers.stickersList = new[] { Obj("Decal", selection.vehicleList[0]).AddComponent<MeshRenderer>() };
 		stickers.matList = Blanks<Material>("Sticker", 2);
 		for (int i = 0; i < 2; i++)
 		{
@@ -285,6 +285,7 @@ public static class Scenes
 		FollowTargetCamera follow = mainCamera.AddComponent<FollowTargetCamera>();
 		manager.mainCamSkybox = mainCamera.AddComponent<Skybox>();
 		manager.directionalLight = Obj("Light").AddComponent<Light>();
+		Touchable("Ground", null);
 		Obj("Sounds").AddComponent<AudioSource>();
 		GameObject fader = Obj("Fader");
 		ScreenFaderSB screenFader = fader.AddComponent<ScreenFaderSB>();

@@ -40,6 +40,8 @@ public class CrashPopUP : MonoBehaviour
         // PlayerController or Rigidbody.
         FindObjectOfType<PlayerController>().gameObject.GetComponent<Rigidbody>().isKinematic = false;
         uiManager.vehiclesBtn.SetActive(true);
+        AudioListener.volume = 1f;
+        AudioListener.pause = false;
 
     }
 

@@ -242,13 +242,13 @@ public class PlayerController : MonoBehaviour {
         {
             progressbarparent.SetActive(true);
             isprogressbarstart = true;
-            // This tests exact equality with 1; the Update branch usually clears
-            // isprogressbarstart first, but fillAmount is clamped at 1, so the test still matches
-            // once the bar is full.
+            // fillAmount is clamped at 1, so this exact test matches once the bar is full; clearing
+            // isprogressbarstart keeps the full-bar branch in Update from running again.
             if(progressbarchild.fillAmount==1)
             {
                 Destroy(coll.gameObject, 0.2f);
                 progressbarparent.SetActive(false);
+                isprogressbarstart = false;
             }
         }
     }

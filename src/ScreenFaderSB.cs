@@ -36,8 +36,9 @@ public class ScreenFaderSB : MonoBehaviour {
     public void FadeIn()
     {
         // Setting the flag lets Update keep calling this method until alpha reaches 1, so a single
-        // call starts the whole fade.
+        // call starts the whole fade; a running fade-out stops.
         IsFadeIn = true;
+        IsFadeOut = false;
         FaderImage.color = new Color(FaderImage.color.r, FaderImage.color.g, FaderImage.color.b, FaderImage.color.a + (0.01f+speed* Time.deltaTime));
         if(FaderImage.color.a>=1)
         {
@@ -48,6 +49,7 @@ public class ScreenFaderSB : MonoBehaviour {
     public void FadeOut()
     {
         IsFadeOut = true;
+        IsFadeIn = false;
         FaderImage.color = new Color(FaderImage.color.r, FaderImage.color.g, FaderImage.color.b, FaderImage.color.a - (0.01f+ speed * Time.deltaTime));
         if (FaderImage.color.a <= 0)
         {

@@ -238,7 +238,7 @@ public class UIManager : MonoBehaviour {
 		if(soundController != null) {
 			soundController.GameOverSound();
 		}
-		PlayerPrefs.SetInt("isPlayerDieOnce", 0);
+		PlayerPrefs.SetInt("isPlayerDieOnce", 1);
 
 		isPlayerDieOnce = true;
 		if(AdsManager.Instance != null) {

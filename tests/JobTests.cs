@@ -175,11 +175,14 @@ public class JobTests : HostTest
 		FirstFlight();
 		HelicopterController heli = Get<HelicopterController>("Heli0");
 		Play("hold Up", "wait 3", "lift Up");
+		Assert.False(heli.IsOnGround);
 		Assert.Equal(heli.EngineForce * 80, heli.MainRotorController.RotarSpeed, 3);
 		Assert.Equal(heli.EngineForce * 40, heli.SubRotorController.RotarSpeed, 3);
 		Assert.Equal(heli.EngineForce / 40, heli.HelicopterSound.pitch, 3);
 		Assert.True(Position("Heli0").y > 1);
 		float force = heli.EngineForce;
+		Play("hold Forward", "wait 1", "lift Forward");
+		Assert.True(Position("Heli0").z > 1);
 		Play("hold Down", "wait 0.5", "lift Down");
 		Assert.True(heli.EngineForce < force);
 
@@ -223,14 +226,17 @@ public class JobTests : HostTest
 	public void Job11_StayingInThePaintRingRunsTheCutsceneAndMovesOn()
 	{
 		FirstFlight();
-		Play("enter Heli0 YellowRing_Paint", "wait 1");
+		string log = Play("enter Heli0 YellowRing_Paint", "wait 1");
 		Assert.True(Active("ProgressBar"));
 		Assert.InRange(Get<Image>("ProgressFill").fillAmount, 0.3f, 0.9f);
-		Play("wait 1");
+		log += Play("wait 1");
 		Assert.True(Active("TaskTimer"));
 		Assert.True(Get<Rigidbody>("Heli0").isKinematic);
-		Play("wait 1");
+		log += Play("wait 1");
 		Assert.True(Active("Camera_IstPoint") && Active("Soldier_IN"));
+		Assert.Single(Regex.Matches(log, "fade in calling"));
+		Assert.Contains("task done 1", log);
+		Assert.True(Active("Task2"));
 		Assert.True(Get<Image>("Fader").color.a > 0);
 		Assert.False(Active("Task1"));
 		Play("wait 8");
@@ -398,7 +404,7 @@ public class JobTests : HostTest
 		Image fader = Get<Image>("Fader");
 		Assert.True(fader.color.a >= 1);
 		Assert.Equal(0, fader.color.r);
-		Play("wait 2.5");
+		Play("wait 0.85", "enter Heli0 FinalDestination", "wait 6");
 		Assert.True(fader.color.a <= 0);
 	}
 
@@ -425,8 +431,9 @@ public class JobTests : HostTest
 		Play("wait 4.5");
 		Assert.False(wheel.enabled);
 
-		Play("tap Pause", "tap Home", "tap Mission1", "tap Level1", "tap Sticker1");
-		Assert.Equal("Sticker2", Get<MeshRenderer>("Body0").material.name);
+		Play("tap Pause", "tap Home", "tap Mission1", "tap Level1", "tap Sticker1", "tap Color2");
+		Assert.Equal("Sticker2", Get<MeshRenderer>("Decal").material.name);
+		Assert.Equal("Heli1Color3", Get<MeshRenderer>("Body0").material.name);
 		float before = Find("Turntable").transform.eulerAngles.y;
 		Play("drag 30 0", "wait 0.5", "release");
 		Assert.InRange(before - Find("Turntable").transform.eulerAngles.y, 15, 30);

@@ -24,14 +24,17 @@ public class RuleTests : HostTest
 	}
 
 	[Theory]
-	[InlineData(3, 3)]
-	[InlineData(1, 2)]
-	public void SavedStarsOnlyGoUp(int saved, int expected)
+	[InlineData(3, false, 3)]
+	[InlineData(1, false, 2)]
+	[InlineData(0, true, 1)]
+	public void SavedStarsOnlyGoUpAndADeathCostsTheNoDeathStar(int saved, bool died, int expected)
 	{
 		Launch();
 		UIController.LevelStar = 4;
 		PlayerPrefs.SetInt("Stars_Mission1_Level1", saved);
-		Play("tap Play", "enter Heli0 FinalDestination", "wait 8");
+		Play("tap Play");
+		if (died) Play("hit Heli0 Hurdle", "wait 3", "tap Replay");
+		Play("enter Heli0 FinalDestination", "wait 8");
 		Assert.True(Active("LevelComplete"));
 		Assert.Equal(expected, LevelSelection.GetTotalStarsInEachLevel(1));
 	}
@@ -96,7 +99,7 @@ public class RuleTests : HostTest
 		Play("wait 0.2");
 		Assert.True(Active("CrashPopUp"));
 		Assert.True(AudioListener.pause);
-		Play("tap CrashBack");
+		Assert.Contains("audio: gameOverSound", Play("tap CrashBack"));
 		Assert.False(Active("CrashPopUp"));
 		Assert.True(Active("GameOver"));
 		Assert.False(AudioListener.pause);
@@ -111,6 +114,7 @@ public class RuleTests : HostTest
 		Assert.False(Active("CrashPopUp"));
 		Assert.False(Active("Crashed"));
 		Assert.True(Active("VehiclesBtn"));
+		Assert.Contains("audio: starsSound", Play("enter Heli0 Star"));
 		Play("hold Up", "wait 3");
 		Assert.True(Position("Heli0").y > 1);
 		Assert.False(Active("GameOver"));

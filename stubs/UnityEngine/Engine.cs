@@ -149,6 +149,13 @@ namespace UnityEngine
 			Send(b, "OnCollisionEnter", new Collision { gameObject = a });
 		}
 
+		/// <summary>A body coming down on the floor or leaving it: a collision with the scene's `Ground`, if it has one.</summary>
+		internal static void Ground(GameObject body, bool touching)
+		{
+			GameObject ground = GameObject.Find("Ground");
+			if (ground != null) Send(body, touching ? "OnCollisionEnter" : "OnCollisionExit", new Collision { gameObject = ground });
+		}
+
 		/// <summary>Everything back to a fresh start, for a test: objects, scenes, saved values, time, audio, input.</summary>
 		public static void Reset()
 		{
@@ -165,6 +172,7 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			Time.time = 0;
 			AudioListener.volume = 1;
+			AudioListener.waiting.Clear();
 			AudioListener.pause = false;
 			Input.Reset();
 			PlayerPrefs.UseFile(null);

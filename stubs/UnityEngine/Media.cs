@@ -1,6 +1,9 @@
 // Stand-in for Unity's rendering and audio types. Nothing is drawn: materials, textures, lights and sprites
-// only keep what the game sets; an AudioSource prints "audio: CLIP" whenever its sound would be heard.
+// only keep what the game sets; an AudioSource prints "audio: CLIP" whenever its sound would be heard; one asked
+// for while the listener is paused starts paused and is printed when the pause ends.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -33,8 +36,24 @@ namespace UnityEngine
 
 	public static class AudioListener
 	{
+		internal static readonly List<KeyValuePair<AudioSource, AudioClip>> waiting = new List<KeyValuePair<AudioSource, AudioClip>>();
+		static bool paused;
 		public static float volume = 1;
-		public static bool pause;
+
+		public static bool pause
+		{
+			get { return paused; }
+			set
+			{
+				paused = value;
+				if (paused) return;
+				foreach (var sound in waiting.ToList())
+				{
+					waiting.Remove(sound);
+					if (sound.Key) sound.Key.Heard(sound.Value);
+				}
+			}
+		}
 	}
 
 	public class AudioSource : Behaviour
@@ -51,12 +70,17 @@ namespace UnityEngine
 			isPlaying = true;
 			Heard(clip);
 		}
-		public void Stop() { isPlaying = false; }
+		public void Stop()
+		{
+			isPlaying = false;
+			AudioListener.waiting.RemoveAll(sound => sound.Key == this);
+		}
 		public void PlayOneShot(AudioClip sound) { Heard(sound); }
 
-		void Heard(AudioClip sound)
+		internal void Heard(AudioClip sound)
 		{
-			if (sound != null && !mute && !AudioListener.pause && AudioListener.volume > 0 && volume > 0)
+			if (AudioListener.pause) AudioListener.waiting.Add(new KeyValuePair<AudioSource, AudioClip>(this, sound));
+			else if (sound != null && !mute && AudioListener.volume > 0 && volume > 0)
 				Console.WriteLine("audio: " + sound.name);
 		}
 	}

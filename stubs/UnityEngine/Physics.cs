@@ -1,5 +1,6 @@
-// Stand-in for Unity's physics: a Rigidbody that falls, is pushed and turns, stopped by a floor at y 0;
-// colliders only mark what can touch, and the host makes the contacts (Engine.BeginContact, Engine.Hit).
+// Stand-in for Unity's physics: a Rigidbody that falls, is pushed and turns, stopped by a floor at y 0 that is
+// the collider of the scene's `Ground`; other colliders only mark what can touch, and the host makes their
+// contacts (Engine.BeginContact, Engine.Hit).
 namespace UnityEngine
 {
 	public class Rigidbody : Component
@@ -11,6 +12,7 @@ namespace UnityEngine
 		public bool useGravity = true;
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
+		bool onGround;
 
 		public void AddRelativeForce(Vector3 force)
 		{
@@ -34,6 +36,11 @@ namespace UnityEngine
 				if (velocity.y < 0) velocity.y = 0;
 			}
 			transform.position = position;
+			if (onGround != (position.y <= 0))
+			{
+				onGround = !onGround;
+				Engine.Ground(gameObject, onGround);
+			}
 			float turn = angularVelocity.magnitude * dt * Mathf.Rad2Deg;
 			if (turn > 0) transform.rotation = Quaternion.AngleAxis(turn, angularVelocity) * transform.rotation;
 		}
