@@ -43,7 +43,7 @@ public static class Program
 		switch (verb)
 		{
 			case "tap":
-				return Press(args[0], typeof(Button), obj =>
+				return WithActive(args[0], typeof(Button), obj =>
 				{
 					Button button = obj.GetComponent<Button>();
 					if (button == null || !button.enabled) return args[0] + " is not a button";
@@ -53,7 +53,7 @@ public static class Program
 				});
 			case "hold":
 			case "lift":
-				return Press(args[0], typeof(EventTrigger), obj =>
+				return WithActive(args[0], typeof(EventTrigger), obj =>
 				{
 					EventTrigger trigger = obj.GetComponent<EventTrigger>();
 					if (trigger == null) return args[0] + " is not a hold control";
@@ -68,17 +68,15 @@ public static class Program
 			case "enter":
 			case "exit":
 			case "hit":
-				GameObject a = Engine.Find(args[0]), b = Engine.Find(args[1]);
-				foreach (var pair in new[] { Tuple.Create(a, args[0]), Tuple.Create(b, args[1]) })
+				return WithActive(args[0], typeof(Collider), a => WithActive(args[1], typeof(Collider), b =>
 				{
-					if (pair.Item1 == null) return "no object named " + pair.Item2;
-					if (!pair.Item1.activeInHierarchy) return pair.Item2 + " is hidden";
-					if (pair.Item1.GetComponent<Collider>() == null) return pair.Item2 + " has no collider";
-				}
-				if (verb == "enter") Engine.BeginContact(a, b);
-				else if (verb == "exit") Engine.EndContact(a, b);
-				else Engine.Hit(a, b);
-				return null;
+					if (a.GetComponent<Collider>() == null) return args[0] + " has no collider";
+					if (b.GetComponent<Collider>() == null) return args[1] + " has no collider";
+					if (verb == "enter") Engine.BeginContact(a, b);
+					else if (verb == "exit") Engine.EndContact(a, b);
+					else Engine.Hit(a, b);
+					return null;
+				}));
 			case "tilt":
 			case "drag":
 				float x, y;
@@ -102,12 +100,13 @@ public static class Program
 		return "unknown command: " + verb + " (tap, hold, lift, wait, enter, exit, hit, tilt, drag, release, show, prefs, quit)";
 	}
 
-	static string Press(string name, Type control, Func<GameObject, string> press)
+	/// <summary>Runs `use` on the active object of that name (one with the `preferred` component first), or says why not.</summary>
+	static string WithActive(string name, Type preferred, Func<GameObject, string> use)
 	{
-		GameObject obj = Engine.Find(name, g => g.GetComponent(control) != null);
+		GameObject obj = Engine.Find(name, g => g.GetComponent(preferred) != null);
 		if (obj == null) return "no object named " + name;
 		if (!obj.activeInHierarchy) return name + " is hidden";
-		return press(obj);
+		return use(obj);
 	}
 
 	static void Show(GameObject obj, string indent)

@@ -128,7 +128,6 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		public static void LoadScene(string name) { Engine.RequestLoad(name); }
-		public static void LoadScene(int index) { Engine.RequestLoad(Engine.SceneName(index)); }
 		public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene }; }
 	}
 }
