@@ -16,7 +16,7 @@ public class BaseUI : MonoBehaviour {
 	{
        
 	}
-	void Start()
+	protected void Start()
 	{
 		soundController = FindObjectOfType<SoundController>();
 		uiManager = FindObjectOfType<UIManager>();

@@ -3,6 +3,7 @@ using UnityEngine;
 public class GameOverUI : BaseUI {
 	void Start()
 	{
+		base.Start();
 		if(AdsManager.Instance)
 		{
 			// Time scale is restored only when the ad manager exists.

@@ -269,7 +269,7 @@ public class HelicopterController : MonoBehaviour {
 	
 	void LiftProcess()
 	{
-		if(EffectiveHeight<40f){
+		if(HelicopterModel.transform.position.y<40f){
 		// We are using the flat Y of the helicopter to calculate the lift value
 		float liftValue = 1f-Mathf.Clamp(HelicopterModel.transform.position.y/EffectiveHeight,0,1);
 		liftValue = Mathf.Lerp(0,EngineForce,liftValue)*HelicopterModel.mass;

@@ -32,11 +32,12 @@ public class Level : MonoBehaviour {
 						TimeText.text = "Time Left:" +  Mathf.Round (time);
 						time -= Time.deltaTime;
 				}
-				// Once time is out this branch runs every frame, scheduling a new delayed GameOver
-				// each time.
+				// Once time is out the delayed GameOver is scheduled once and this component is
+				// disabled; the Invoke still runs.
 				if (time <= 0) {
 			ui_manager = FindObjectOfType<UIManager> ();
 			Invoke ("delayy", 2f);
+			enabled = false;
 			ui_manager.crashedImg.SetActive (false);
 			ui_manager.vehiclesBtn.SetActive(false);
 				}

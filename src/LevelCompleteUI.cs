@@ -18,8 +18,8 @@ public class LevelCompleteUI : BaseUI {
 			print("SetCanvas");
 			AdsManager.Instance.SetEvent("GameComplete");
 		}
-		// Odd-numbered levels show the rate-us popup; this call has no null check on AdsManager.
-		if(UIController.SelectedLevel%2==1){
+		// Odd-numbered levels show the rate-us popup when the ads manager exists.
+		if(UIController.SelectedLevel%2==1 && AdsManager.Instance){
 			print("ShowRateUsPopUp");
 			
 			AdsManager.Instance.ShowRateUsPopUp();
@@ -29,6 +29,7 @@ public class LevelCompleteUI : BaseUI {
 
 	void Start()
 	{
+		base.Start();
 		// A star is added only if the player never died in this level.
 		if (!UIManager.isPlayerDieOnce) {
 			UIController.LevelStar++;

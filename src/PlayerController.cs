@@ -213,9 +213,7 @@ public class PlayerController : MonoBehaviour {
         {
             progressbarparent.SetActive(false);
             progressbarchild.fillAmount = 0;
-            // CancelInvoke with no arguments drops every pending Invoke on this component, not
-            // only the progress-bar ones.
-            CancelInvoke();
+            CancelInvoke("Delay_1stpoint");CancelInvoke("delayyfader_in");
         }
         else if (coll.gameObject.name.Equals("YellowRing_Washing"))
         {
@@ -229,9 +227,9 @@ public class PlayerController : MonoBehaviour {
             gameObject.transform.parent = null;
             
         }
-        // This runs on leaving any trigger, so a pending crash, fade or level-complete call can be
-        // cancelled just by exiting an unrelated collider.
-        CancelInvoke();
+        // This runs on leaving any trigger; only the progress-bar calls are cancelled, so a pending
+        // crash, fade or level-complete call still runs.
+        CancelInvoke("Delay_1stpoint");CancelInvoke("delayyfader_in");
         isprogressbarstart = false;
         
 

@@ -8,6 +8,7 @@ public class TrafficController : MonoBehaviour {
 
     public hoMove ho_move;
     SoundController soundController;
+    int inside;
 	void Start () {
 soundController=	FindObjectOfType<SoundController>();
         ho_move = gameObject.transform.parent.GetComponent<hoMove>();
@@ -21,6 +22,8 @@ soundController=	FindObjectOfType<SoundController>();
             {
                 soundController.TrafficSound();
             }
+            inside++;
+            CancelInvoke("Delay");
             ho_move.Pause();
         }
         print(" Traffic enter Collider with ....");
@@ -30,8 +33,8 @@ soundController=	FindObjectOfType<SoundController>();
         if (coll.gameObject.tag.Equals("Player")|| coll.gameObject.tag.Equals("TrafficVehicle"))
         {
             print(" Traffic exit collision with Player");
-            // Resume is delayed by 2 seconds, and a new enter does not cancel a pending Delay, so
-            // traffic can resume while something is still inside the trigger.
+            // Resume is delayed by 2 seconds once nothing is left inside; a new enter cancels it.
+            if (--inside == 0)
             Invoke("Delay",2f);
         }
     }

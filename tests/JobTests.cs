@@ -201,6 +201,11 @@ public class JobTests : HostTest
 		Play("wait 1");
 		Vector3 moved = Position("Heli0") - before;
 		Assert.True(new Vector3(moved.x, 0, moved.z).magnitude > 0.5f);
+
+		heli.EffectiveHeight = 100;
+		float height = Position("Heli0").y;
+		Play("hold Up", "wait 1", "lift Up");
+		Assert.True(Position("Heli0").y > height);
 	}
 
 	[Fact]
@@ -298,12 +303,12 @@ public class JobTests : HostTest
 	public void Job15_HittingAHurdleBlowsUpAndEndsTheGameAfterTwoSeconds()
 	{
 		FirstFlight();
-		string log = Play("hit Heli0 Hurdle");
+		string log = Play("enter Heli0 PaintGate", "hit Heli0 Hurdle");
 		Assert.True(Active("Blast") && Active("Crashed"));
 		Assert.False(Active("Sounds"));
 		Assert.Contains("audio: carCrashSound", log);
 		Assert.False(Active("GameOver"));
-		Play("wait 2");
+		Play("exit Heli0 PaintGate", "wait 2");
 		Assert.True(Active("GameOver"));
 		Play("wait 1");
 		Assert.True(AudioListener.pause);
@@ -418,6 +423,11 @@ public class JobTests : HostTest
 		Assert.Equal(x, Position("TrafficCar").x);
 		Play("wait 0.5");
 		Assert.True(Position("TrafficCar").x > x);
+
+		Play("enter Heli0 TrafficTrigger", "exit Heli0 TrafficTrigger", "wait 1", "enter Heli0 TrafficTrigger");
+		x = Position("TrafficCar").x;
+		Play("wait 1.5");
+		Assert.Equal(x, Position("TrafficCar").x);
 	}
 
 	[Fact]
