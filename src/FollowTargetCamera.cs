@@ -19,7 +19,7 @@ public class FollowTargetCamera : MonoBehaviour {
 	}
 
 	void Start () {
-		helicontrol = (HelicopterController)FindObjectOfType(typeof(HelicopterController));
+		helicontrol = FindObjectOfType<HelicopterController>();
 		
 		
 

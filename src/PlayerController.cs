@@ -192,7 +192,7 @@ public class PlayerController : MonoBehaviour {
         }
         if (coll.gameObject.tag.Equals("Star"))
         {
-            GameObject particles = Instantiate(starParticlesEffect) as GameObject;
+            GameObject particles = Instantiate(starParticlesEffect);
             particles.transform.position = coll.gameObject.transform.position;
             Destroy(coll.gameObject.transform.parent.gameObject);
             print("star collide");

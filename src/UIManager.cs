@@ -103,7 +103,7 @@ public class UIManager : MonoBehaviour {
         // once per level.
         if (PlayerPrefs.GetInt("ControlsPopUpOnceShow", 0) == 0)
         {
-            GameObject controlSettings = Instantiate(this.controlSettings) as GameObject;
+            GameObject controlSettings = Instantiate(this.controlSettings);
             controlSettings.transform.SetParent(this.transform, false);
             controlSettings.SetActive(true);
         PlayerPrefs.SetInt("ControlsPopUpOnceShow", 1);

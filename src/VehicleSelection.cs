@@ -58,7 +58,7 @@ public class VehicleSelection : MonoBehaviour {
     void Awake()
 	{
 		ShowVehicle ();
-        soundController = FindObjectOfType (typeof(SoundController)) as SoundController;
+        soundController = FindObjectOfType<SoundController>();
 	}
 
 	void Start()

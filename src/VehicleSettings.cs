@@ -9,9 +9,9 @@ public class VehicleSettings : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-	soundController = FindObjectOfType (typeof(SoundController)) as SoundController;
-	vehicleCamera = FindObjectOfType (typeof(FollowTargetCamera)) as FollowTargetCamera;
-        helicontrol = FindObjectOfType(typeof(HelicopterController)) as HelicopterController;
+	soundController = FindObjectOfType<SoundController>();
+	vehicleCamera = FindObjectOfType<FollowTargetCamera>();
+        helicontrol = FindObjectOfType<HelicopterController>();
     }
 
 	public void ControlSelection(string val)
@@ -37,7 +37,7 @@ public class VehicleSettings : MonoBehaviour {
         }
            
        
-        vehicleCamera = FindObjectOfType (typeof(FollowTargetCamera)) as FollowTargetCamera;
+        vehicleCamera = FindObjectOfType<FollowTargetCamera>();
 		if (vehicleCamera != null) {
 			vehicleCamera.SetButtonsPosition ();
 		}
