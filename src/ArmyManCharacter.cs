@@ -66,7 +66,7 @@ public class ArmyManCharacter : MonoBehaviour {
 				print ("animation play");
 				HideObjects ();
 				// Hard-wired to TaskList slot 1, so every level needs at least two tasks.
-				levelManager.currlevel.TaskList [1].gameObject.SetActive (false);
+				levelManager.currlevel.TaskList [1].SetActive (false);
 				timer = 0;
 			}
 			print ("animation play");
@@ -77,7 +77,7 @@ public class ArmyManCharacter : MonoBehaviour {
 			// loop repeat.
 			playercontroller.Final_Call();
 			for (int i = 0; i < levelManager.currlevel.ArmyManAsset.Length; i++) {
-				levelManager.currlevel.ArmyManAsset [i].gameObject.SetActive (false);
+				levelManager.currlevel.ArmyManAsset [i].SetActive (false);
 			}
 		}
 	}
@@ -109,7 +109,7 @@ public class ArmyManCharacter : MonoBehaviour {
 	{
 		for(int i=0;i<ListToHidePlaySceneAnim.Length;i++)
 		{
-			ListToHidePlaySceneAnim[i].gameObject.SetActive(false);
+			ListToHidePlaySceneAnim[i].SetActive(false);
 		}
 	}
 

@@ -39,8 +39,7 @@ public static class Constants {
 
 	public static int GetTotalCash()
 	{
-		int TotalCash=PlayerPrefs.GetInt("TotalCash",0);
-		return TotalCash;
+		return PlayerPrefs.GetInt("TotalCash",0);
 	}
 
 	/// <summary>
@@ -48,16 +47,12 @@ public static class Constants {
 	/// </summary>
 	public static void SetTotalCash(int newVal)
 	{
-		int preVal=GetTotalCash();
-		int newTotalVal=preVal+newVal;
-		
-		PlayerPrefs.SetInt("TotalCash",newTotalVal);
+		PlayerPrefs.SetInt("TotalCash",GetTotalCash()+newVal);
 	}
 
 	public static void ConsumeTotalCash(int consumeCash)
 	{
-		int preVal=GetTotalCash();
-		int newTotalVal=preVal-consumeCash;
+		int newTotalVal=GetTotalCash()-consumeCash;
 		// The balance is clamped at 0; a larger spend is still accepted and empties it.
 		newTotalVal=(newTotalVal<0)?0:newTotalVal;
 		
@@ -67,23 +62,18 @@ public static class Constants {
 	
 	public static int GetTotalScore()
 	{
-		int TotalScore=PlayerPrefs.GetInt("TotalScore",0);
-		return TotalScore;
+		return PlayerPrefs.GetInt("TotalScore",0);
 	}
 	
 	public static void SetTotalScore(int newVal)
 	{
-		int preVal=GetTotalScore();
-		int newTotalVal=preVal+newVal;
-		
-		PlayerPrefs.SetInt("TotalScore",newTotalVal);
+		PlayerPrefs.SetInt("TotalScore",GetTotalScore()+newVal);
 	}
 
 	public static string GetVehicleControl()
 	{
 		// Default control mode is "tilt" when nothing is stored.
-		string TotalScore=PlayerPrefs.GetString("VehicleControl","tilt");
-		return TotalScore;
+		return PlayerPrefs.GetString("VehicleControl","tilt");
 	}
 	
 	public static void SetVehicleControl(string newVal)

@@ -86,7 +86,7 @@ public class GameStatePanel : MonoBehaviour {
 		// with fewer than 2 sprites it is 1 or less.
 		luckyNo = Random.Range(1,ref_inventorySprites.Length);
 		Debug.Log("HELLO " + luckyNo);
-		ref_inventory.GetComponent<Image>().sprite = ref_inventorySprites[luckyNo-1];
+		ref_inventory.sprite = ref_inventorySprites[luckyNo-1];
 		
 		// Only values 1 to 3 give gold (100, 150, 200); others show the panel without a reward.
 		if (luckyNo == 1)

@@ -230,7 +230,7 @@ public class HelicopterController : MonoBehaviour {
             // This runs in every control mode, and engine force is floored at zero.
             if (Move_up)
             {
-                EngineForce += 0.1f; ;
+                EngineForce += 0.1f;
             }
 
             if (Move_Down)

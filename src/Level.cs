@@ -49,10 +49,10 @@ public class Level : MonoBehaviour {
 		// tasks past TotalNoTask are ignored.
 		if(localActiveTaskNo<TotalNoTask)
 		{
-			TaskList[localActiveTaskNo].gameObject.SetActive(true);
+			TaskList[localActiveTaskNo].SetActive(true);
 			DisableAllTask();
 			print("localActiveTask ="+localActiveTaskNo);
-			TaskList[localActiveTaskNo].gameObject.SetActive(true);
+			TaskList[localActiveTaskNo].SetActive(true);
 		}
 
 		

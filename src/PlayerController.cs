@@ -96,7 +96,7 @@ public class PlayerController : MonoBehaviour {
             }
             // Find returns null once "Sounds" is inactive, so a second hurdle collision would
             // throw here.
-            GameObject.Find("Sounds").gameObject.SetActive(false);
+            GameObject.Find("Sounds").SetActive(false);
             Invoke("SoundRemoveDelay", 3f);
         }
     }
@@ -269,7 +269,7 @@ public class PlayerController : MonoBehaviour {
         ui_manager.VehicleControlsPanel.SetActive(false) ;
         for (int i = 0; i < levelManager.currlevel.ArmyManAsset.Length;i++)
         {
-            levelManager.currlevel.ArmyManAsset[i].gameObject.SetActive(true);
+            levelManager.currlevel.ArmyManAsset[i].SetActive(true);
         }
 
 

@@ -248,7 +248,7 @@ public class UIController : MonoBehaviour {
 	private void PopUpShow(GameObject freeCash) {
 
 		PopUpObj = Instantiate(freeCash);
-		PopUpObj.gameObject.transform.SetParent(this.gameObject.transform, false);
+		PopUpObj.transform.SetParent(this.gameObject.transform, false);
 	}
 
     /// <summary>

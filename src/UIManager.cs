@@ -222,7 +222,7 @@ public class UIManager : MonoBehaviour {
     }
 	private void InstantiatePopUp(GameObject obj) {
 		GameObject PopUpObj = Instantiate(obj);
-		PopUpObj.gameObject.transform.SetParent(this.gameObject.transform, false);
+		PopUpObj.transform.SetParent(this.gameObject.transform, false);
 	}
     public void GameOver()
     {

@@ -171,12 +171,10 @@ public class VehicleSelection : MonoBehaviour {
 
 	public void vehicleBuyBtnClicked()
 	{
-		string val = "heli" + Counter;
-
         if (AdsManager.Instance)
         {
             AdsManager.Instance.OnItemPurchased += Instance_OnItemPurchased;
-             AdsManager.Instance.PurchaseProduct(val);
+             AdsManager.Instance.PurchaseProduct("heli" + Counter);
         }
 
     }
