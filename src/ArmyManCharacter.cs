@@ -23,9 +23,9 @@ public class ArmyManCharacter : MonoBehaviour {
 		isTriggerOnce=true;
 		timer=0;
 		// All alternate models start hidden; nothing in this class turns one back on.
-		FireManTypeModelsEnable();
+		HideModelObjects();
 	}
-	void FireManTypeModelsEnable(){
+	void HideModelObjects(){
 		for (int i = 0; i < modelObjectsList.Length; i++) {
 			modelObjectsList [i].SetActive (false);
 		}

@@ -42,10 +42,7 @@ public static class Constants {
 		return PlayerPrefs.GetInt("TotalCash",0);
 	}
 
-	/// <summary>
-	/// Adds to the balance rather than replacing it, despite the name.
-	/// </summary>
-	public static void SetTotalCash(int newVal)
+	public static void AddTotalCash(int newVal)
 	{
 		PlayerPrefs.SetInt("TotalCash",GetTotalCash()+newVal);
 	}
@@ -65,7 +62,7 @@ public static class Constants {
 		return PlayerPrefs.GetInt("TotalScore",0);
 	}
 	
-	public static void SetTotalScore(int newVal)
+	public static void AddTotalScore(int newVal)
 	{
 		PlayerPrefs.SetInt("TotalScore",GetTotalScore()+newVal);
 	}

@@ -67,7 +67,7 @@ public class LevelCompleteUI : BaseUI {
 		ringBonus_lbl.text=""+ringBonus;
 		totalBonus_lbl.text = "" + totalBonus;
 		// Adds the level total to the saved score.
-		Constants.SetTotalScore(totalBonus);
+		Constants.AddTotalScore(totalBonus);
 	}
 	
 	public void NextPressed()

@@ -16,8 +16,8 @@ public class PlayerController : MonoBehaviour {
     public GameObject progressbarparent;
     public GameObject blast;
     bool isprogressbarstart=false;
-    ScreenFaderSB Sf;
-    HelicopterController hc;
+    ScreenFaderSB screenFader;
+    HelicopterController helicontrol;
     int followCounter;
     bool isParkingStart;
     bool Movementchk;
@@ -29,8 +29,8 @@ public class PlayerController : MonoBehaviour {
         ui_manager=FindObjectOfType<UIManager>();
         levelManager=FindObjectOfType<LevelManager>();
         soundController=FindObjectOfType<SoundController>();
-        Sf = FindObjectOfType<ScreenFaderSB>();
-        hc = FindObjectOfType<HelicopterController>();
+        screenFader = FindObjectOfType<ScreenFaderSB>();
+        helicontrol = FindObjectOfType<HelicopterController>();
         target = GameObject.FindGameObjectWithTag("TargetTask");
 	}
 

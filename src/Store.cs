@@ -50,21 +50,21 @@ public class Store : MonoBehaviour {
     {
         if (AdsManager.Instance)
         {
-            // The pack amounts are passed straight to Constants.SetTotalCash: 300, 800 and 1200
+            // The pack amounts are passed straight to Constants.AddTotalCash: 300, 800 and 1200
             // for gp_1 to gp_3.
             if (_productID == "gp_1" && _result)
             {
-                Constants.SetTotalCash(300);
+                Constants.AddTotalCash(300);
                 AdsManager.Instance.SetEvent("GoldPack1Purchased");
             }
             else if (_productID == "gp_2" && _result)
             {
-                Constants.SetTotalCash(800);
+                Constants.AddTotalCash(800);
                 AdsManager.Instance.SetEvent("GoldPack2Purchased");
             }
             else if (_productID == "gp_3" && _result)
             {
-                Constants.SetTotalCash(1200);
+                Constants.AddTotalCash(1200);
                 AdsManager.Instance.SetEvent("GoldPack3Purchased");
             }
             else if (_productID == "remove_ads" && _result)

@@ -102,13 +102,13 @@ public class UIController : MonoBehaviour {
 			// Rewards are given only when _result is true. An unknown product id gives nothing and
 			// only unsubscribes.
 			if(_productID=="gp_1" && _result) {
-				Constants.SetTotalCash(300);
+				Constants.AddTotalCash(300);
 			}
 			else if(_productID=="gp_2"&& _result) {
-				Constants.SetTotalCash(800);
+				Constants.AddTotalCash(800);
 			}
 			else if(_productID=="gp_3" && _result) {
-				Constants.SetTotalCash(1200);
+				Constants.AddTotalCash(1200);
 			}
 
 			else if(_productID=="remove_ads"&& _result) {
@@ -166,19 +166,19 @@ public class UIController : MonoBehaviour {
 	public void removeads()
 	{
 		if(AdsManager.Instance) {
-			AdsManager.Instance.OnItemPurchased += Instance_OnItemPurchased1;
+			AdsManager.Instance.OnItemPurchased += Instance_OnRemoveAdsPurchased;
 			AdsManager.Instance.PurchaseProduct("remove_ads");
 		}               
 		        
     }
-	void Instance_OnItemPurchased1(bool _result, string _productID)
+	void Instance_OnRemoveAdsPurchased(bool _result, string _productID)
 	{
 		// This handler only reacts to remove_ads. Any other product id just unsubscribes it.
 		if(_productID=="remove_ads" && _result) {
 			PlayerPrefs.SetString("RemoveAds", "true");
 
 		}
-		AdsManager.Instance.OnItemPurchased -= Instance_OnItemPurchased1;
+		AdsManager.Instance.OnItemPurchased -= Instance_OnRemoveAdsPurchased;
 	}
     public void ExitBtnClicked() {
 		if(AdsManager.Instance != null) {
@@ -242,12 +242,11 @@ public class UIController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any prefab can be passed here, not only the free-cash one. Passing false to SetParent keeps
-	/// the prefab's own local layout under this canvas.
+	/// Passing false to SetParent keeps the prefab's own local layout under this canvas.
 	/// </summary>
-	private void PopUpShow(GameObject freeCash) {
+	private void PopUpShow(GameObject popUp) {
 
-		PopUpObj = Instantiate(freeCash);
+		PopUpObj = Instantiate(popUp);
 		PopUpObj.transform.SetParent(this.gameObject.transform, false);
 	}
 

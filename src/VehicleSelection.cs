@@ -185,17 +185,17 @@ public class VehicleSelection : MonoBehaviour {
         {
             if (_productID == "gp_1" && _result)
             {
-                Constants.SetTotalCash(300);
+                Constants.AddTotalCash(300);
                 AdsManager.Instance.SetEvent(Events.GoldPack1Purchased.ToString());
             }
             else if (_productID == "gp_2" && _result)
             {
-                Constants.SetTotalCash(800);
+                Constants.AddTotalCash(800);
                 AdsManager.Instance.SetEvent(Events.GoldPack2Purchased.ToString());
             }
             else if (_productID == "gp_3" && _result)
             {
-                Constants.SetTotalCash(1200);
+                Constants.AddTotalCash(1200);
                 AdsManager.Instance.SetEvent(Events.GoldPack3Purchased.ToString());
             }
             else if (_productID == "remove_ads" && _result)

@@ -30,8 +30,8 @@ public class JobTests : HostTest
 	{
 		Launch();
 		PlayerPrefs.SetInt("FirstTime", 1);
-		Constants.SetTotalCash(250);
-		Constants.SetTotalScore(40);
+		Constants.AddTotalCash(250);
+		Constants.AddTotalScore(40);
 		Play("tap Play");
 		Assert.Equal("250", Text("TotalCash"));
 		Assert.Equal("40", Text("TotalScore"));
@@ -468,14 +468,14 @@ public class JobTests : HostTest
 	public void Job24_SavedCashScoreAndControlDefault()
 	{
 		Assert.Equal("tilt", Constants.GetVehicleControl());
-		Constants.SetTotalCash(100);
-		Constants.SetTotalCash(50);
+		Constants.AddTotalCash(100);
+		Constants.AddTotalCash(50);
 		Constants.ConsumeTotalCash(40);
 		Assert.Equal(110, Constants.GetTotalCash());
 		Constants.ConsumeTotalCash(500);
 		Assert.Equal(0, Constants.GetTotalCash());
-		Constants.SetTotalScore(30);
-		Constants.SetTotalScore(30);
+		Constants.AddTotalScore(30);
+		Constants.AddTotalScore(30);
 		Assert.Equal(60, Constants.GetTotalScore());
 	}
 }
