@@ -216,9 +216,9 @@ void ChangeSkyBox() {
 		if (UIController.SelectedMissionMode == 1) {
 			currLevelNo = UIController.SelectedLevel;
 		} else if (UIController.SelectedMissionMode == 2) {
-			currLevelNo = 10+UIController.SelectedLevel;
+			currLevelNo = LevelSelection.LevelsInMission+UIController.SelectedLevel;
 		} else if (UIController.SelectedMissionMode == 3) {
-			currLevelNo = 20+UIController.SelectedLevel;
+			currLevelNo = 2*LevelSelection.LevelsInMission+UIController.SelectedLevel;
 		}
 		LevelList [currLevelNo - 1].SetActive (true);
 		currlevel = LevelList [currLevelNo - 1].GetComponent<Level> ();
