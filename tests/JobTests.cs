@@ -4,11 +4,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job of the design, played through the host as a player would.</summary>
+/// <summary>One test for each job of the game, played through the host as a player would.</summary>
 public class JobTests : HostTest
 {
 	[Fact]
-	public void Job01_SplashSendsTheFirstLaunchToPlayAndLaterOnesToTheMenu()
+	public void SplashSendsTheFirstLaunchToPlayAndLaterOnesToTheMenu()
 	{
 		string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 		Launch(file);
@@ -26,7 +26,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job02_MenuShowsCashAndScoreAndOpensItsPanels()
+	public void MenuShowsCashAndScoreAndOpensItsPanels()
 	{
 		Launch();
 		PlayerPrefs.SetInt("FirstTime", 1);
@@ -56,7 +56,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job03_MissionModeShowsLocksAndAnUnlockedLevelOpensVehicles()
+	public void MissionModeShowsLocksAndAnUnlockedLevelOpensVehicles()
 	{
 		ToMenu();
 		PlayerPrefs.SetInt("UnlockedLevels_Mission2", 3);
@@ -74,7 +74,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job04_VehicleSelectionShowsLocksPricesColoursAndStartsThePlay()
+	public void VehicleSelectionShowsLocksPricesColoursAndStartsThePlay()
 	{
 		ToMenu();
 		PlayerPrefs.SetInt("Vehicle_2", 1);
@@ -102,7 +102,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job05_PaidPurchasesCreditGoldRemoveAdsAndUnlockTheVehicle()
+	public void PaidPurchasesCreditGoldRemoveAdsAndUnlockTheVehicle()
 	{
 		ToMenu();
 		AdsManager.Instance.paid = true;
@@ -117,7 +117,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job06_StoreSlidesInAndBackClosesIt()
+	public void StoreSlidesInAndBackClosesIt()
 	{
 		ToMenu();
 		Play("tap OpenStore", "wait 0.2");
@@ -136,7 +136,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job07_PlaySceneSetsUpTheChosenVehicleLevelAndScenery()
+	public void PlaySceneSetsUpTheChosenVehicleLevelAndScenery()
 	{
 		ToMenu();
 		PlayerPrefs.SetInt("Vehicle_2", 1);
@@ -156,7 +156,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job08_LevelTimerCountsDownAndEndsTheGameOnce()
+	public void LevelTimerCountsDownAndEndsTheGameOnce()
 	{
 		FirstFlight();
 		Play("wait 10");
@@ -170,7 +170,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job09_FlightControlsDriveRotorsLiftTurnAndTheCameraFollows()
+	public void FlightControlsDriveRotorsLiftTurnAndTheCameraFollows()
 	{
 		FirstFlight();
 		HelicopterController heli = Get<HelicopterController>("Heli0");
@@ -209,7 +209,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job10_ControlSettingsAreSavedAppliedAndThePopUpShowsOncePerInstall()
+	public void ControlSettingsAreSavedAppliedAndThePopUpShowsOncePerInstall()
 	{
 		Launch();
 		Play("tap Play");
@@ -228,7 +228,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job11_StayingInThePaintRingRunsTheCutsceneAndMovesOn()
+	public void StayingInThePaintRingRunsTheCutsceneAndMovesOn()
 	{
 		FirstFlight();
 		string log = Play("enter Heli0 YellowRing_Paint", "wait 1");
@@ -250,7 +250,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job12_LifterRingHoldsThePlayerUntilTheTaskTimerRunsOut()
+	public void LifterRingHoldsThePlayerUntilTheTaskTimerRunsOut()
 	{
 		FirstFlight();
 		Play("enter Heli0 YellowRing_Lifter");
@@ -269,7 +269,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job13_DwellingInTheRingTaskHidesTheListedObjectsAndTaskTwo()
+	public void DwellingInTheRingTaskHidesTheListedObjectsAndTaskTwo()
 	{
 		FirstFlight();
 		Play("enter Heli0 YellowRing_Lifter", "wait 10", "enter Heli0 RingTask");
@@ -280,7 +280,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job14_PickupsCountStarsAndRingsAndTheCircleShowsTheSoldiers()
+	public void PickupsCountStarsAndRingsAndTheCircleShowsTheSoldiers()
 	{
 		FirstFlight();
 		string log = Play("enter Heli0 Star", "enter Heli0 GreenPointer1", "enter Heli0 GreenPointer2");
@@ -300,7 +300,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job15_HittingAHurdleBlowsUpAndEndsTheGameAfterTwoSeconds()
+	public void HittingAHurdleBlowsUpAndEndsTheGameAfterTwoSeconds()
 	{
 		FirstFlight();
 		string log = Play("enter Heli0 PaintGate", "hit Heli0 Hurdle");
@@ -315,7 +315,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job16_FinalDestinationCompletesTheLevelWithBonusesAndUnlocks()
+	public void FinalDestinationCompletesTheLevelWithBonusesAndUnlocks()
 	{
 		FirstFlight();
 		Play("enter Heli0 Star", "enter Heli0 GreenPointer1", "enter Heli0 GreenPointer2", "enter Heli0 FinalDestination", "wait 2");
@@ -331,7 +331,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job17_PauseMutesAndFreezesAndItsButtonsWork()
+	public void PauseMutesAndFreezesAndItsButtonsWork()
 	{
 		FirstFlight();
 		Play("wait 1", "tap Pause");
@@ -359,7 +359,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job18_GameOverAndThePopUpsShowTheirTextsAndClose()
+	public void GameOverAndThePopUpsShowTheirTextsAndClose()
 	{
 		FirstFlight();
 		GenericPopUp_ generic = Get<GenericPopUp_>("GenericPopUp");
@@ -380,7 +380,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job19_LuckyLevelClearUnlocksTheBonusAndMovesToTheNextLuckyLevel()
+	public void LuckyLevelClearUnlocksTheBonusAndMovesToTheNextLuckyLevel()
 	{
 		FirstFlight();
 		Play("enter Heli0 FinalDestination", "wait 8");
@@ -402,7 +402,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job20_FaderFadesInToBlackAndOutToClear()
+	public void FaderFadesInToBlackAndOutToClear()
 	{
 		FirstFlight();
 		Play("enter Heli0 Circle", "wait 0.8");
@@ -414,7 +414,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job21_TrafficStopsWhileThePlayerIsInItsTriggerAndGoesOnTwoSecondsAfter()
+	public void TrafficStopsWhileThePlayerIsInItsTriggerAndGoesOnTwoSecondsAfter()
 	{
 		FirstFlight();
 		Play("enter Heli0 TrafficTrigger", "wait 0.5");
@@ -431,7 +431,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job22_TrafficCarColourAndWheelsStickersAndTurntable()
+	public void TrafficCarColourAndWheelsStickersAndTurntable()
 	{
 		FirstFlight();
 		Assert.StartsWith("TrafficColor", Get<MeshRenderer>("TrafficCar").material.name);
@@ -450,7 +450,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job23_MusicAndSoundOffSilenceTheGame()
+	public void MusicAndSoundOffSilenceTheGame()
 	{
 		Launch();
 		PlayerPrefs.SetInt("FirstTime", 1);
@@ -465,7 +465,7 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
-	public void Job24_SavedCashScoreAndControlDefault()
+	public void SavedCashScoreAndControlDefault()
 	{
 		Assert.Equal("tilt", Constants.GetVehicleControl());
 		Constants.AddTotalCash(100);
