@@ -369,7 +369,7 @@ public static class Scenes
 		uiManager.vehiclesBtn = Obj("VehiclesBtn", ui);
 
 		GameObject generic = Obj("GenericPopUp", null, false);
-		GenericPopUp_ genericPopUp = generic.AddComponent<GenericPopUp_>();
+		GenericPopUp genericPopUp = generic.AddComponent<GenericPopUp>();
 		genericPopUp.title = Label("PopUpTitle", generic);
 		genericPopUp.msg = Label("PopUpMessage", generic);
 		genericPopUp.btnText = Label("PopUpButtonText", generic);

@@ -362,7 +362,7 @@ public class JobTests : HostTest
 	public void GameOverAndThePopUpsShowTheirTextsAndClose()
 	{
 		FirstFlight();
-		GenericPopUp_ generic = Get<GenericPopUp_>("GenericPopUp");
+		GenericPopUp generic = Get<GenericPopUp>("GenericPopUp");
 		generic.InitPopUp("Oops", "Out of fuel", "OK");
 		generic.gameObject.SetActive(true);
 		Assert.Equal("Out of fuel", Text("PopUpMessage"));

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class GenericPopUp_ : MonoBehaviour {
+public class GenericPopUp : MonoBehaviour {
 	
 	public Text title, msg, btnText;
 	public GameObject backBtn;
