@@ -63,14 +63,14 @@ public class VehicleSelection : MonoBehaviour {
 
 	void Start()
 	{
-		SetServerValues ();
+		SetPriceText ();
 		InitVehicleLock ();
 		VehicleLowerLocksEnable ();
         CenterLock();
 	}
 
     
-    void SetServerValues()
+    void SetPriceText()
     {
         
             vehicleBuy_txt.text =  PriceVales[Counter]+".99$";
@@ -151,7 +151,7 @@ public class VehicleSelection : MonoBehaviour {
 			buyBtn.SetActive(false);
 			continueBtn.GetComponent<Button>().interactable = true;
 		}
-        SetServerValues();
+        SetPriceText();
     }
 
 
